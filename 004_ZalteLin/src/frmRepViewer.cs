@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+
+public partial class frmRepViewer : Form
+{
+    public frmRepViewer()
+    {
+        InitializeComponent();
+    }
+
+}
