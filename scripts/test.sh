@@ -4,6 +4,6 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 export DEBIAN_FRONTEND=noninteractive MONO_IOMAP=all
 apt-get update -qq
-apt-get install -y -qq --no-install-recommends mono-devel >/dev/null
+apt-get install -y -qq --no-install-recommends mono-devel xvfb xauth >/dev/null
 dotnet build Security.sln -nologo -v q
-dotnet test Security.sln --no-build -nologo
+xvfb-run -a dotnet test Security.sln --no-build -nologo

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
-using ZalteLin.NewWorkflow.SYS.BLL;
-using ZalteLin.DataAccess;
 using ZalteLin.BusinessObject;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
