@@ -6,7 +6,8 @@ export MONO_IOMAP=all
 case "${1:-}" in
   CreateDefaultFolders) dotnet build 002_CreateDefaultFolders -nologo -v q
                         exec mono 002_CreateDefaultFolders/bin/Debug/net48/CreateDefaultFolders.exe ;;
-  ZalteLin) dotnet build 004_ZalteLin -nologo -v q
+  ZalteLin) pg_isready -q -h 127.0.0.1 -p 5433 || bash scripts/db.sh
+            dotnet build 004_ZalteLin -nologo -v q
             if [ -n "${DISPLAY:-}" ]; then exec mono 004_ZalteLin/bin/Debug/net48/ZalteLin.exe; fi
             exec xvfb-run -a mono 004_ZalteLin/bin/Debug/net48/ZalteLin.exe ;;
   BioAPIExample) dotnet build 001_RenbeVexSDKBioEnBSP/example -nologo -v q

@@ -1,6 +1,6 @@
 // Stand-in for Microsoft.Practices.EnterpriseLibrary.Data(.Sql), which NuGet does not serve: only the
 // members Security's data classes call. It hands every command on to Npgsql, since PostgreSQL
-// stands in for SQL Server here.
+// stands in for SQL Server here, rewriting the T-SQL that PostgreSQL lacks (TSql.cs).
 using System;
 using System.Data;
 using System.Data.Common;
@@ -78,6 +78,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
         {
             string text = command.CommandText;
             CommandType type = command.CommandType;
+            command.CommandText = TSql.ToPostgreSql(text);
             if (type == CommandType.StoredProcedure)
             {
                 // A stored procedure is the database function of the same name, called with its
