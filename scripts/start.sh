@@ -7,6 +7,7 @@ case "${1:-}" in
   CreateDefaultFolders) dotnet build 002_CreateDefaultFolders -nologo -v q
                         exec mono 002_CreateDefaultFolders/bin/Debug/net48/CreateDefaultFolders.exe ;;
   ZalteLin) pg_isready -q -h 127.0.0.1 -p 5433 || bash scripts/db.sh
+            pgrep -x pcscd >/dev/null || source scripts/pcsc.sh
             dotnet build 004_ZalteLin -nologo -v q
             if [ -n "${DISPLAY:-}" ]; then exec mono 004_ZalteLin/bin/Debug/net48/ZalteLin.exe; fi
             exec xvfb-run -a mono 004_ZalteLin/bin/Debug/net48/ZalteLin.exe ;;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using PCSCWrapper;
 using Tools;
@@ -389,7 +390,7 @@ namespace PCSCReader
             TPCSC.TCardState NewCardState = TPCSC.TCardState.csUnknown;
             // When cbAtr is 0 the previous ATR string is kept.
             if (mSCardReaderState.cbAtr != 0)
-                DecodeATR(mSCardReaderState.rgbATR);
+                DecodeATR(mSCardReaderState.rgbATR.Take((int)mSCardReaderState.cbAtr).ToArray());
             EventState = mSCardReaderState.dwEventState;
             if ((EventState & TPCSC.SCARD_STATE_PRESENT) != 0)
             {
