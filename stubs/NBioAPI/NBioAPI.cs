@@ -5,10 +5,7 @@
 // when enough of their bytes agree for the security level. Handles are plain objects: nothing here
 // hands out a BioAPI.Type.HFIR or calls a native library.
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
-using System.Text;
 
 namespace NITGEN.SDK.NBioBSP
 {
@@ -234,25 +231,21 @@ namespace NITGEN.SDK.NBioBSP
 
         public uint Verify(object StoredTemplate, out bool Result, Type.FIR_PAYLOAD Payload, int Timeout, Type.HFIR AuditData, Type.WINDOW_OPTION WindowOption)
         {
-            Template stored, captured;
+            Template stored, captured = null;
             Result = false;
             uint ret = Template.Read(StoredTemplate, out stored);
             if (ret == Error.NONE)
                 ret = CaptureTemplate(Type.FIR_PURPOSE.VERIFY, Type.FIR_DATA_TYPE.PROCESSED, out captured);
-            else
-                return ret;
             return ret != Error.NONE ? ret : Match(captured, stored, out Result, Payload);
         }
 
         public uint VerifyMatch(object CapturedFIR, object StoredTemplate, out bool Result, Type.FIR_PAYLOAD Payload)
         {
-            Template captured, stored;
+            Template captured, stored = null;
             Result = false;
             uint ret = Template.Read(CapturedFIR, out captured);
             if (ret == Error.NONE)
                 ret = Template.Read(StoredTemplate, out stored);
-            else
-                return ret;
             return ret != Error.NONE ? ret : Match(captured, stored, out Result, Payload);
         }
 

@@ -57,6 +57,13 @@ namespace NITGEN.SDK.NBioBSP
             return entries == null ? initFail : NBioAPI.Error.NONE;
         }
 
+        private uint Read(object input, out Template template)
+        {
+            template = null;
+            uint ret = Started();
+            return ret != NBioAPI.Error.NONE ? ret : Template.Read(input, out template);
+        }
+
         /// <summary>
         /// A template holds one finger, so it becomes one sample: the next sample number of that
         /// user's finger.
@@ -65,11 +72,7 @@ namespace NITGEN.SDK.NBioBSP
         {
             Template template;
             added = new Entry[0];
-            uint ret = Started();
-            if (ret == NBioAPI.Error.NONE)
-                ret = Template.Read(input, out template);
-            else
-                return ret;
+            uint ret = Read(input, out template);
             if (ret != NBioAPI.Error.NONE)
                 return ret;
             Entry entry = new Entry { ID = userId, FingerID = 0, SampleNumber = (byte)entries.Count(e => e.ID == userId && e.FingerID == 0), Template = template };
@@ -85,11 +88,7 @@ namespace NITGEN.SDK.NBioBSP
         {
             Template template;
             found = new Entry[0];
-            uint ret = Started();
-            if (ret == NBioAPI.Error.NONE)
-                ret = Template.Read(input, out template);
-            else
-                return ret;
+            uint ret = Read(input, out template);
             if (ret != NBioAPI.Error.NONE)
                 return ret;
             found = entries.Where(e => template.Matches(e.Template, securityLevel)).OrderByDescending(e => template.Score(e.Template)).ToArray();

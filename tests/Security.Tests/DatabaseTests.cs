@@ -285,7 +285,7 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void WorkerPhoto_IsDownloadedFromThePhotoServer()
+        public async Task WorkerPhoto_IsDownloadedFromThePhotoServer()
         {
             // The run's http_proxy setting (scripts/test.sh) points the photo host at this server.
             Uri proxy = new Uri(Environment.GetEnvironmentVariable("http_proxy"));
@@ -310,7 +310,7 @@ namespace Security.Tests
                 });
                 Directory.CreateDirectory("D:");
                 string saved = clsBO.GIFToJPG("worker7.gif");
-                Assert.Equal("GET http://worker-photos.example/UploadFiles/BOCWPhoto/worker7.gif HTTP/1.1", serve.Result);
+                Assert.Equal("GET http://worker-photos.example/UploadFiles/BOCWPhoto/worker7.gif HTTP/1.1", await serve);
                 Assert.Equal("D:\\worker7.gif", saved);
                 Assert.Equal(photo, File.ReadAllBytes(saved));
             }
