@@ -78,7 +78,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
         {
             string text = command.CommandText;
             CommandType type = command.CommandType;
-            command.CommandText = TSql.ToPostgreSql(text);
             if (type == CommandType.StoredProcedure)
             {
                 // A stored procedure is the database function of the same name, called with its
@@ -87,6 +86,8 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
                     command.Parameters.Cast<DbParameter>().Select(p => p.ParameterName + " => @" + p.ParameterName)) + ")";
                 command.CommandType = CommandType.Text;
             }
+            else
+                command.CommandText = TSql.ToPostgreSql(text);
             using (NpgsqlConnection connection = new NpgsqlConnection(connectionString))
             {
                 connection.Open();

@@ -1,7 +1,6 @@
 // Part of the Enterprise Library stand-in: rewrites, outside string literals, the T-SQL forms that
 // PostgreSQL (standing in for SQL Server) lacks. stubs/sqlserver.sql supplies the rest.
 using System.Collections.Generic;
-using System.Text;
 using System.Text.RegularExpressions;
 
 namespace Microsoft.Practices.EnterpriseLibrary.Data

@@ -19,22 +19,12 @@ namespace ZalteLin
 
         public DataSet GetData(string sql)
         {
-            SqlDatabase db = new SqlDatabase(ConStr);
-            using (DbCommand dbCmd = db.GetSqlStringCommand(sql))
-            {
-                dbCmd.CommandTimeout = 0;
-                return db.ExecuteDataSet(dbCmd);
-            }
+            return Execute(sql, (db, dbCmd) => db.ExecuteDataSet(dbCmd));
         }
 
         public int ExNonQuery(string sql)
         {
-            SqlDatabase db = new SqlDatabase(ConStr);
-            using (DbCommand dbCmd = db.GetSqlStringCommand(sql))
-            {
-                dbCmd.CommandTimeout = 0;
-                return db.ExecuteNonQuery(dbCmd);
-            }
+            return Execute(sql, (db, dbCmd) => db.ExecuteNonQuery(dbCmd));
         }
 
         public string Getvaluefromtable(string expression, string whereClause, string table)
@@ -42,11 +32,16 @@ namespace ZalteLin
             string sql = "select " + expression + " from " + table;
             if (!string.IsNullOrEmpty(whereClause))
                 sql += " where " + whereClause;
+            return Convert.ToString(Execute(sql, (db, dbCmd) => db.ExecuteScalar(dbCmd)));
+        }
+
+        private static T Execute<T>(string sql, Func<SqlDatabase, DbCommand, T> execute)
+        {
             SqlDatabase db = new SqlDatabase(ConStr);
             using (DbCommand dbCmd = db.GetSqlStringCommand(sql))
             {
                 dbCmd.CommandTimeout = 0;
-                return Convert.ToString(db.ExecuteScalar(dbCmd));
+                return execute(db, dbCmd);
             }
         }
 
