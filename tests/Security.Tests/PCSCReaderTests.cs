@@ -59,15 +59,28 @@ namespace Security.Tests
             thread.Join();
         }
 
+        void AssertMasterFileSelected()
+        {
+            byte[] select = { 0x00, 0xA4, 0x00, 0x0C, 0x02, 0x3F, 0x00 };
+            byte[] answer = new byte[258];
+            uint length = (uint)answer.Length;
+            Assert.Equal(0u, reader.SCTransmit(select, answer, (uint)select.Length, ref length));
+            Assert.Equal(2u, length);
+            Assert.Equal(new byte[] { 0x90, 0x00 }, new[] { answer[0], answer[1] });
+        }
+
         [Fact]
-        public void Card_ReportsItsATR_GoesWhenRemoved_AndComesBack()
+        public void Card_ReportsItsATR_GoesWhenRemoved_AndComesBackFree()
         {
             Assert.Equal(CardATR, reader.ATR);
+            Assert.Equal(0u, reader.SCConnect(2u));
             Run("pkill", "-f /usr/bin/vicc");
             Assert.Equal(TPCSC.TCardState.csNoCard, Next());
             Run("vicc", "-t iso7816");
             Assert.Equal(TPCSC.TCardState.csAvailable, Next());
             Assert.Equal(CardATR, reader.ATR);
+            Assert.Equal(0u, reader.SCConnect(1u));
+            AssertMasterFileSelected();
         }
 
         [Fact]
@@ -76,15 +89,9 @@ namespace Security.Tests
             Assert.Equal(0u, reader.SCConnect(2u));
             Assert.True(reader.CardHandleValid);
             Assert.Equal(0u, reader.SCConnect(1u));
-            byte[] select = { 0x00, 0xA4, 0x00, 0x0C, 0x02, 0x3F, 0x00 };
-            byte[] answer = new byte[258];
-            uint length = (uint)answer.Length;
-            Assert.Equal(0u, reader.SCTransmit(select, answer, (uint)select.Length, ref length));
-            Assert.Equal(new byte[] { 0x90, 0x00 }, new[] { answer[0], answer[1] });
-            Assert.Equal(2u, length);
+            AssertMasterFileSelected();
             Assert.Equal(0u, reader.SCConnect(true));
-            length = (uint)answer.Length;
-            Assert.Equal(0u, reader.SCTransmit(select, answer, (uint)select.Length, ref length));
+            AssertMasterFileSelected();
             Assert.Equal(0u, reader.SCDisconnect());
             Assert.False(reader.CardHandleValid);
         }

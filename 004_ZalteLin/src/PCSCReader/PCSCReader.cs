@@ -417,9 +417,9 @@ namespace PCSCReader
             if (NewCardState != this.mCardState)
             {
                 this.mCardState = NewCardState;
-                // On removal the handle is forgotten without calling SCardDisconnect.
+                // On removal the handle is released.
                 if (mCardState == TPCSC.TCardState.csNoCard)
-                    mCardHandle = TTools.INVALID_HANDLE_VALUE;
+                    SCDisconnect();
                 OnCardStateChanged();
             }
         }
