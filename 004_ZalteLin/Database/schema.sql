@@ -64,16 +64,20 @@ language sql stable as $$
     from boc_labourrenewalmst r where r.labregno = p_labregno order by r.nextduedate
 $$;
 
--- Each card started between two dates in a division (0: all), with its district and status.
+-- Each card started between two dates in a division (0: all), with its district and status, from the
+-- labour table of that division (boc_tabledetails names it).
 create function getsmcstatus(p_fromdate date, p_todate date, p_divkey int)
 returns table (labregno text, labourname text, distkey int, districtname text, starteddate date, status int)
-language sql stable as $$
-    select m.labregno, l.labourname, d.districtkey, d.districtname, m.starteddate, m.status
-    from smc_dataprocessing m
-    inner join boc_labourmst l on l.labregno = m.labregno
-    inner join gen_districtmst d on d.districtkey = l.tempdistkey
-    where m.starteddate between p_fromdate and p_todate and (p_divkey = 0 or d.divisionkey = p_divkey)
-$$;
+language plpgsql stable as $$
+declare tbl text;
+begin
+    for tbl in select distinct t.tablename from boc_tabledetails t where p_divkey = 0 or t.divkey = p_divkey loop
+        return query execute format('select m.labregno, l.labourname, d.districtkey, d.districtname, m.starteddate, m.status
+            from smc_dataprocessing m inner join %I l on l.labregno = m.labregno inner join gen_districtmst d on d.districtkey = l.tempdistkey
+            where m.starteddate between $1 and $2 and ($3 = 0 or d.divisionkey = $3)', tbl)
+            using p_fromdate, p_todate, p_divkey;
+    end loop;
+end $$;
 create view viewrepsmc_getsmcstatus as select * from getsmcstatus('01/01/1900', '12/31/9999', 0) where labregno is not null;
 
 -- Fingerprints: QueryType 'D' deletes the worker's fingerprints from the table, any other adds one.
@@ -144,10 +148,10 @@ end $$;
 
 -- Print requests (status 2 to 4) counted by division, district and start date, as GetSchemaForReqPrinting shows them.
 create function fd_smcgetrequestdata(whereclause text, tblname text)
-returns table (divisionkey int, districtkey int, districtname text, starteddate text, total bigint, detail text)
+returns table (divisionkey int, districtkey int, districtname text, starteddate text, total int, detail text)
 language plpgsql stable as $$
 begin
-    return query execute format('select d.divisionkey, d.districtkey, d.districtname, to_char(m.starteddate, ''MM/DD/YYYY''), count(*), ''View''::text
+    return query execute format('select d.divisionkey, d.districtkey, d.districtname, to_char(m.starteddate, ''MM/DD/YYYY''), count(*)::int, ''View''::text
         from smc_dataprocessing m inner join %I l on l.labregno = m.labregno inner join gen_districtmst d on d.districtkey = l.tempdistkey
         where m.status in (2, 3, 4) %s group by d.divisionkey, d.districtkey, d.districtname, m.starteddate
         order by d.districtname, m.starteddate', $2, coalesce($1, ''));
@@ -169,10 +173,10 @@ end $$;
 
 -- Cards printed between two dates, counted by district, in a district or division (0: all).
 create function rep_smcprintcardsummary(fromdate timestamp, todate timestamp, distkey int, divkey int, tblname text)
-returns table (districtkey int, districtname text, total bigint)
+returns table (districtkey int, districtname text, total int)
 language plpgsql stable as $$
 begin
-    return query execute format('select d.districtkey, d.districtname, count(distinct p.labregno)
+    return query execute format('select d.districtkey, d.districtname, count(distinct p.labregno)::int
         from smc_dataprocessingdetail p inner join %I l on l.labregno = p.labregno inner join gen_districtmst d on d.districtkey = l.tempdistkey
         where p.statustext = ''Print Card'' and p.currentdate between $1 and $2 and ($3 = 0 or d.districtkey = $3) and ($4 = 0 or d.divisionkey = $4)
         group by d.districtkey, d.districtname order by d.districtname', $5)

@@ -178,8 +178,10 @@ namespace Security.Tests
             StartCard("UK05002", 3);
             StartCard("UK06003", 2);
             DataTable requests = bo.GetDataForReqPrinting(" and d.DistrictKey=10");
-            Assert.Equal(bo.GetSchemaForReqPrinting().Columns.Cast<DataColumn>().Select(c => c.ColumnName.ToLowerInvariant()), requests.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
-            Assert.Equal(2L, requests.Rows[0]["total"]);
+            DataTable shown = bo.GetSchemaForReqPrinting();
+            shown.Merge(requests);
+            Assert.Equal(6, shown.Columns.Count);
+            Assert.Equal(2, One(shown)["total"]);
 
             DataTable unblocked = bo.GetdataForDistdetailPrint(10, new DateTime(2026, 3, 15), 0);
             Assert.Equal("Sita", One(unblocked)["LabourName"]);
@@ -271,12 +273,18 @@ namespace Security.Tests
             rpt.ViewSMCLaborBioDetail("01/03/2026", "31/03/2026", 10, 0, "UK05001", "boc_labourfpdetail");
             rpt.ViewSMCGetSMCStatus("01/03/2026", "31/03/2026", 10, 1, "UK05002");
             Assert.Equal("Sita", Query("select labourname from ViewRepSMC_GetSMCStatus").Rows.Cast<DataRow>().Single()[0]);
+            gen.ExNonQuery(@"drop table if exists boc_labourmst_ind; create table boc_labourmst_ind (like boc_labourmst including defaults);
+                insert into boc_tabledetails values (2, 'boc_labourmst_ind');
+                insert into boc_labourmst_ind (labregno, labourname, occkey, tempdistkey) values ('UK12004', 'Gopal', 1, 20)");
+            StartCard("UK12004", 1);
             rpt.ViewSMCGetSMCStatus("01/03/2026", "31/03/2026", 0, 2, null);
-            Assert.Empty(Query("select * from ViewRepSMC_GetSMCStatus").Rows);
+            Assert.Equal("Gopal", Query("select labourname from ViewRepSMC_GetSMCStatus").Rows.Cast<DataRow>().Single()[0]);
+            rpt.ViewSMCGetSMCStatus("01/03/2026", "31/03/2026", 0, 0, null);
+            Assert.Equal(3, Query("select * from ViewRepSMC_GetSMCStatus").Rows.Count);
 
             Assert.Equal(2, rpt.AlterViewRepSMC_DataProcessing("01/03/2026", "31/03/2026", 10, 0, "").Tables[0].Rows.Count);
             Assert.Equal("Ram", One(rpt.AlterViewRepSMC_DataProcessing("01/03/2026", "31/03/2026", 0, 1, "UK05001").Tables[0])["labourname"]);
-            Assert.Equal(2L, One(rpt.AlterViewRepSMC_PrintedDataSummary("01/03/2026", "31/03/2026", 0, 1, "").Tables[0])["total"]);
+            Assert.Equal(2, One(rpt.AlterViewRepSMC_PrintedDataSummary("01/03/2026", "31/03/2026", 0, 1, "").Tables[0])["total"]);
             Assert.Empty(rpt.AlterViewRepSMC_PrintedDataSummary("01/03/2026", "31/03/2026", 11, 0, "").Tables[0].Rows);
 
             Assert.Equal("B01-Raipur", One(rpt.ViewSMCBlockWisePrintCard("01/03/2026", "31/03/2026", 10, 100, "").Tables[0])["BlockName"]);
