@@ -28,7 +28,7 @@ namespace NITGEN.SDK.NBioBSP
 
             private static uint Import(byte[] finger, Type.FIR_PURPOSE Purpose, Type.FIR_DATA_TYPE DataType, out Type.HFIR ProcessedFIR)
             {
-                ProcessedFIR = finger == null || finger.Length == 0 ? null : new Type.HFIR(new Template(finger) { Purpose = (ushort)Purpose, DataType = (ushort)DataType });
+                ProcessedFIR = finger == null || finger.Length == 0 ? null : new Type.HFIR(new Template(finger.ToArray()) { Purpose = (ushort)Purpose, DataType = (ushort)DataType });
                 return ProcessedFIR == null ? Error.IMGCONV_INVALID_PARAM : Error.NONE;
             }
 
@@ -36,7 +36,7 @@ namespace NITGEN.SDK.NBioBSP
             {
                 Template template;
                 uint ret = Template.Read(CapturedFIR, out template);
-                ExportData = ret == Error.NONE ? new EXPORT_DATA { DataType = ExportType, TemplateData = template.Finger } : null;
+                ExportData = ret == Error.NONE ? new EXPORT_DATA { DataType = ExportType, TemplateData = template.Finger.ToArray() } : null;
                 return ret;
             }
 
@@ -64,7 +64,7 @@ namespace NITGEN.SDK.NBioBSP
             {
                 Template template;
                 uint ret = Template.Read(AuditFIR, out template);
-                ExportAuditData = ret == Error.NONE ? new EXPORT_AUDIT_DATA { ImageWidth = (uint)template.Finger.Length, ImageHeight = 1, ImageData = template.Finger } : null;
+                ExportAuditData = ret == Error.NONE ? new EXPORT_AUDIT_DATA { ImageWidth = (uint)template.Finger.Length, ImageHeight = 1, ImageData = template.Finger.ToArray() } : null;
                 return ret;
             }
 

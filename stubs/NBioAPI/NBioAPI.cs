@@ -178,7 +178,11 @@ namespace NITGEN.SDK.NBioBSP
             Template stored;
             uint ret = StoredTemplate == null ? Error.NONE : Template.Read(StoredTemplate, out stored);
             NewTemplate = null;
-            return ret != Error.NONE ? ret : Enroll(out NewTemplate, Payload);
+            if (ret == Error.NONE)
+                ret = Enroll(out NewTemplate, Payload);
+            if (ret == Error.NONE && AuditData != null)
+                AuditData.Template = new Template(NewTemplate.Template.Finger).With(Type.FIR_PURPOSE.AUDIT, Type.FIR_DATA_TYPE.RAW, null);
+            return ret;
         }
 
         public uint Enroll(ref Type.FIR StoredTemplate, out Type.HFIR NewTemplate, Type.FIR_PAYLOAD Payload, int Timeout, Type.HFIR AuditData, Type.WINDOW_OPTION WindowOption)
@@ -236,6 +240,8 @@ namespace NITGEN.SDK.NBioBSP
             uint ret = Template.Read(StoredTemplate, out stored);
             if (ret == Error.NONE)
                 ret = CaptureTemplate(Type.FIR_PURPOSE.VERIFY, Type.FIR_DATA_TYPE.PROCESSED, out captured);
+            if (ret == Error.NONE && AuditData != null)
+                AuditData.Template = captured.With(Type.FIR_PURPOSE.AUDIT, Type.FIR_DATA_TYPE.RAW, null);
             return ret != Error.NONE ? ret : Match(captured, stored, out Result, Payload);
         }
 

@@ -65,8 +65,8 @@ namespace NITGEN.SDK.NBioBSP
         }
 
         /// <summary>
-        /// A template holds one finger, so it becomes one sample: the next sample number of that
-        /// user's finger.
+        /// A template holds one finger, so it becomes one sample, numbered one past the highest
+        /// sample of that user's finger.
         /// </summary>
         internal uint Add(object input, uint userId, out Entry[] added)
         {
@@ -75,7 +75,7 @@ namespace NITGEN.SDK.NBioBSP
             uint ret = Read(input, out template);
             if (ret != NBioAPI.Error.NONE)
                 return ret;
-            Entry entry = new Entry { ID = userId, FingerID = 0, SampleNumber = (byte)entries.Count(e => e.ID == userId && e.FingerID == 0), Template = template };
+            Entry entry = new Entry { ID = userId, FingerID = 0, SampleNumber = (byte)entries.Where(e => e.ID == userId && e.FingerID == 0).Select(e => e.SampleNumber + 1).DefaultIfEmpty(0).Max(), Template = template };
             entries.Add(entry);
             added = new[] { entry };
             return ret;
