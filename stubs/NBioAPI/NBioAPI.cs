@@ -131,6 +131,15 @@ namespace NITGEN.SDK.NBioBSP
             return Error.NONE;
         }
 
+        /// <summary>
+        /// Fills an audit handle, where one is given, with the captured finger as raw data.
+        /// </summary>
+        private static void FillAudit(Type.HFIR AuditData, byte[] finger)
+        {
+            if (AuditData != null)
+                AuditData.Template = new Template(finger) { Purpose = (ushort)Type.FIR_PURPOSE.AUDIT, DataType = (ushort)Type.FIR_DATA_TYPE.RAW };
+        }
+
         public uint Capture(out Type.HFIR CapturedFIR)
         {
             return Capture(Type.FIR_PURPOSE.VERIFY, out CapturedFIR, Type.TIMEOUT.DEFAULT, null, null);
@@ -146,8 +155,8 @@ namespace NITGEN.SDK.NBioBSP
             Template captured;
             uint ret = CaptureTemplate(Purpose, Type.FIR_DATA_TYPE.INTERMEDIATE, out captured);
             CapturedFIR = ret == Error.NONE ? new Type.HFIR(captured) : null;
-            if (ret == Error.NONE && AuditData != null)
-                AuditData.Template = captured.With(Type.FIR_PURPOSE.AUDIT, Type.FIR_DATA_TYPE.RAW, null);
+            if (ret == Error.NONE)
+                FillAudit(AuditData, captured.Finger);
             return ret;
         }
 
@@ -180,8 +189,8 @@ namespace NITGEN.SDK.NBioBSP
             NewTemplate = null;
             if (ret == Error.NONE)
                 ret = Enroll(out NewTemplate, Payload);
-            if (ret == Error.NONE && AuditData != null)
-                AuditData.Template = new Template(NewTemplate.Template.Finger).With(Type.FIR_PURPOSE.AUDIT, Type.FIR_DATA_TYPE.RAW, null);
+            if (ret == Error.NONE)
+                FillAudit(AuditData, NewTemplate.Template.Finger);
             return ret;
         }
 
@@ -240,8 +249,8 @@ namespace NITGEN.SDK.NBioBSP
             uint ret = Template.Read(StoredTemplate, out stored);
             if (ret == Error.NONE)
                 ret = CaptureTemplate(Type.FIR_PURPOSE.VERIFY, Type.FIR_DATA_TYPE.PROCESSED, out captured);
-            if (ret == Error.NONE && AuditData != null)
-                AuditData.Template = captured.With(Type.FIR_PURPOSE.AUDIT, Type.FIR_DATA_TYPE.RAW, null);
+            if (ret == Error.NONE)
+                FillAudit(AuditData, captured.Finger);
             return ret != Error.NONE ? ret : Match(captured, stored, out Result, Payload);
         }
 
