@@ -48,6 +48,10 @@ create view viewrepsmc_labourdetail as
 create view viewrepsmc_labourfamilydetail as
     select m.labregno, membername as name, membergender as gender, cast(memberage as varchar(20)) || ' ' || agemonthyear as age, memberrelation as relation
     from smc_dataprocessing m, boc_labourfamilydetail d where m.labregno = d.labregno;
+create view viewrepsmc_labourschemedetail as
+    select p.labregno, s.schemename, paymentamt, installmentno, checkno as chequeno, checkdate as chequedate
+    from smc_dataprocessing p, boc_schemepayment m, boc_schemeappmst d, gen_schememst s
+    where p.labregno = m.labregno and m.schemeappkey = d.schemeappkey and d.schemekey = s.schemekey;
 create view viewrepsmc_labourrenewaldetail as
     select p.labregno, duration, renewalfee, latefee, totalfee, renewed, renewaldate, nextduedate, bankname, accountno, depositno, depositdate
     from smc_dataprocessing p, boc_labourrenewalmst m where p.labregno = m.labregno;

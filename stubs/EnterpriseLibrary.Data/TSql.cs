@@ -18,6 +18,8 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
             code = Regex.Replace(code, @"(?<![\w" + Mark + @"])[Nn](?=" + Mark + ")", "");
             code = Regex.Replace(code, @"\[([^\]]+)\]", "$1");
             code = Convert103(code);
+            // top 100 percent is every row.
+            code = Regex.Replace(code, @"\bselect\s+top\s+100\s+percent\s+", "select ", RegexOptions.IgnoreCase);
             Match top = Regex.Match(code, @"\bselect\s+top\s+(\d+)\s+", RegexOptions.IgnoreCase);
             if (top.Success)
                 code = code.Remove(top.Index, top.Length).Insert(top.Index, "select ").TrimEnd().TrimEnd(';') + " limit " + top.Groups[1].Value;

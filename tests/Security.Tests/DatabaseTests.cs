@@ -113,11 +113,11 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void TableNameLookup_TurnsAFailureIntoEmpty()
+        public void TableNameLookup_PassesAFailureOn()
         {
             clsGeneral.ConStr = "Host=127.0.0.1;Port=1;Username=postgres;Timeout=2";
-            Assert.Equal("", bo.GetTbNameFromDistCode("05"));
-            Assert.Equal("", bo.GetTbNameFromDistCodeForBioProcess("APP1"));
+            Assert.ThrowsAny<System.Data.Common.DbException>(() => bo.GetTbNameFromDistCode("05"));
+            Assert.ThrowsAny<System.Data.Common.DbException>(() => bo.GetTbNameFromDistCodeForBioProcess("APP1"));
         }
 
         [Fact]
@@ -266,7 +266,9 @@ namespace Security.Tests
             Assert.Equal("12 Years", Query("select age from ViewRepSMC_LabourFamilyDetail").Rows[0][0]);
             rpt.ViewSMCLaborFamilyDetail("01/03/2026", "31/03/2026", 0, 1, "");
             rpt.ViewSMCLaborSchemeDetail("01/03/2026", "31/03/2026", 10, 0, "UK05001");
-            rpt.ViewSMCLaborSchemeDetail("01/03/2026", "31/03/2026", 0, 1, "");
+            Assert.Equal("Education aid", One(Query("select * from ViewRepSMC_LabourSchemeDetail"))["SchemeName"]);
+            rpt.ViewSMCLaborSchemeDetail("01/03/2026", "31/03/2026", 0, 1, "UK05002");
+            Assert.Empty(Query("select * from ViewRepSMC_LabourSchemeDetail").Rows);
             rpt.ViewSMCLaborRenewalDetail("01/03/2026", "31/03/2026", 10, 0, "UK05001");
             Assert.Single(Query("select * from ViewRepSMC_LabourRenewalDetail").Rows);
             rpt.ViewSMCLaborRenewalDetail("01/03/2026", "31/03/2026", 0, 1, "");

@@ -97,13 +97,14 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void WithoutConnection_TransmitAndReconnectRefuse_AndDisconnectIsHarmless()
+        public void WithoutConnection_TransmitAndReconnectRefuse_AndDisconnectAndDisposeAreHarmless()
         {
             byte[] answer = new byte[16];
             uint length = 16;
             Assert.Equal(87u, reader.SCTransmit(new byte[] { 0 }, answer, 1, ref length));
             Assert.Equal(0x80100004u, reader.SCConnect(false));
             Assert.Equal(0u, reader.SCDisconnect());
+            new TReaderObject(Reader, context).Dispose();
         }
     }
 }

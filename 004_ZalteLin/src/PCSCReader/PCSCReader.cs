@@ -474,7 +474,7 @@ namespace PCSCReader
                 return 0;
             string DeviceName;
             if (mReaderName.Length > 254)
-                DeviceName = mReaderName.Substring(1, 254);
+                DeviceName = mReaderName.Substring(0, 254);
             else
                 DeviceName = mReaderName;
             mShareMode = ShareMode;
@@ -550,8 +550,10 @@ namespace PCSCReader
                     // abort arrives late.
                     mCardStateThread.Terminated = true;
                     mCardStateThreadThread.Abort();
-                    // Join waits until the polling thread's finally has released its context.
-                    mCardStateThreadThread.Join();
+                    // Join waits until the polling thread's finally has released its context. A
+                    // reader that was never started has no thread to wait for.
+                    if (mCardStateThreadThread.IsAlive)
+                        mCardStateThreadThread.Join();
                 }
             }
             // This is set even when called with disposing false, so a later Dispose(true) stops

@@ -803,9 +803,9 @@ namespace ZalteLin
                 else
                     return "";
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return "";
+                throw ex;
             }
         }
         public string GetTbNameFromDistCodeForBioProcess(string Appno)
@@ -827,9 +827,9 @@ namespace ZalteLin
                 else
                     return "";
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return "";
+                throw ex;
             }
         }
     }

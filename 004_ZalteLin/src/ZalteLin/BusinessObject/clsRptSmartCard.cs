@@ -95,7 +95,7 @@ namespace ZalteLin.BusinessObject
             {
                 string strQry = "";
                 strQry = "alter view ViewRepSMC_LabourFamilyDetail as ";
-                strQry += "select m.labregno,MemberName Name, MemberGender Gender, cast(MemberAge as varchar(20))+' '+AgeMonthYear Age, MemberRelation Relation FROM SMC_DataProcessing m,BOC_LabourFamilyDetail d where m.LabRegNo=d.LabRegNo ";
+                strQry += "select top 100 percent m.labregno,MemberName Name, MemberGender Gender, cast(MemberAge as varchar(20))+' '+AgeMonthYear Age, MemberRelation Relation FROM SMC_DataProcessing m,BOC_LabourFamilyDetail d where m.LabRegNo=d.LabRegNo ";
                 if (DistrictKey > 0)
                     strQry += " and DistrictKey=" + DistrictKey;
                 else if (DivisionKey > 0)
@@ -121,7 +121,8 @@ namespace ZalteLin.BusinessObject
             try
             {
                 string strQry = "";
-                strQry = "select p.labregno,s.SchemeName,PaymentAmt,InstallmentNo,CheckNo ChequeNo ,CheckDate ChequeDate from SMC_DataProcessing p,BOC_SchemePayment m,";
+                strQry = "alter view ViewRepSMC_LabourSchemeDetail as ";
+                strQry += "select top 100 percent p.labregno,s.SchemeName,PaymentAmt,InstallmentNo,CheckNo ChequeNo ,CheckDate ChequeDate from SMC_DataProcessing p,BOC_SchemePayment m,";
                 strQry += "dbo.BOC_SchemeAppMst d, dbo.Gen_SchemeMst s";
                 strQry += " where p.LabRegNo=m.LabRegNo and m.schemeAppKey=d.schemeAppKey and d.SchemeKey=s.SchemeKey ";
                 if (DistrictKey > 0)
