@@ -13,4 +13,4 @@ su postgres -c "$bin/pg_ctl -D $dir -w -l $dir/log -o '-p 5433 -k $dir -c listen
 psql="psql -h 127.0.0.1 -p 5433 -U postgres -v ON_ERROR_STOP=1 -q"
 $psql -c "create database security"
 $psql -d security -f stubs/sqlserver.sql
-$psql -d security -f 004_ZalteLin/Database/schema.sql
+$psql -d security -f ZalteLin/Database/schema.sql
