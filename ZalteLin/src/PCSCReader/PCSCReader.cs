@@ -111,27 +111,27 @@ namespace PCSCReader
         {
             add
             {
-                EventHandler handler2;
+                EventHandler expected;
                 EventHandler readerListChanged = this.ChangeReaderList;
                 do
                 {
-                    handler2 = readerListChanged;
-                    EventHandler handler3 = (EventHandler)Delegate.Combine(handler2, value);
-                    readerListChanged = Interlocked.CompareExchange<EventHandler>(ref this.ChangeReaderList, handler3, handler2);
+                    expected = readerListChanged;
+                    EventHandler combined = (EventHandler)Delegate.Combine(expected, value);
+                    readerListChanged = Interlocked.CompareExchange<EventHandler>(ref this.ChangeReaderList, combined, expected);
                 }
-                while (readerListChanged != handler2);
+                while (readerListChanged != expected);
             }
             remove
             {
-                EventHandler handler2;
+                EventHandler expected;
                 EventHandler readerListChanged = this.ChangeReaderList;
                 do
                 {
-                    handler2 = readerListChanged;
-                    EventHandler handler3 = (EventHandler)Delegate.Remove(handler2, value);
-                    readerListChanged = Interlocked.CompareExchange<EventHandler>(ref this.ChangeReaderList, handler3, handler2);
+                    expected = readerListChanged;
+                    EventHandler remaining = (EventHandler)Delegate.Remove(expected, value);
+                    readerListChanged = Interlocked.CompareExchange<EventHandler>(ref this.ChangeReaderList, remaining, expected);
                 }
-                while (readerListChanged != handler2);
+                while (readerListChanged != expected);
             }
         }
 
@@ -153,7 +153,7 @@ namespace PCSCReader
             if (mContext == null)
                 mContext = new SynchronizationContext();
 
-            UInt32 result = TPCSC.SCardEstablishContext(TPCSC.SCARD_SCOPE_USER, IntPtr.Zero, IntPtr.Zero, out mPCSCDeviceContext);
+            TPCSC.SCardEstablishContext(TPCSC.SCARD_SCOPE_USER, IntPtr.Zero, IntPtr.Zero, out mPCSCDeviceContext);
         }
         ~TReaderListThread()
         {
@@ -234,27 +234,27 @@ namespace PCSCReader
         {
             add
             {
-                EventHandler handler2;
+                EventHandler expected;
                 EventHandler cardStateChanged = this.mCardStateChanged;
                 do
                 {
-                    handler2 = cardStateChanged;
-                    EventHandler handler3 = (EventHandler)Delegate.Combine(handler2, value);
-                    cardStateChanged = Interlocked.CompareExchange<EventHandler>(ref this.mCardStateChanged, handler3, handler2);
+                    expected = cardStateChanged;
+                    EventHandler combined = (EventHandler)Delegate.Combine(expected, value);
+                    cardStateChanged = Interlocked.CompareExchange<EventHandler>(ref this.mCardStateChanged, combined, expected);
                 }
-                while (cardStateChanged != handler2);
+                while (cardStateChanged != expected);
             }
             remove
             {
-                EventHandler handler2;
+                EventHandler expected;
                 EventHandler cardStateChanged = this.mCardStateChanged;
                 do
                 {
-                    handler2 = cardStateChanged;
-                    EventHandler handler3 = (EventHandler)Delegate.Remove(handler2, value);
-                    cardStateChanged = Interlocked.CompareExchange<EventHandler>(ref this.mCardStateChanged, handler3, handler2);
+                    expected = cardStateChanged;
+                    EventHandler remaining = (EventHandler)Delegate.Remove(expected, value);
+                    cardStateChanged = Interlocked.CompareExchange<EventHandler>(ref this.mCardStateChanged, remaining, expected);
                 }
-                while (cardStateChanged != handler2);
+                while (cardStateChanged != expected);
             }
         }
 
@@ -371,10 +371,10 @@ namespace PCSCReader
         {
             mContext.Send(delegate(object state)
             {
-                EventHandler handler9 = this.mCardStateChanged;
-                if (handler9 != null)
+                EventHandler handler = this.mCardStateChanged;
+                if (handler != null)
                 {
-                    handler9(this, new EventArgs());
+                    handler(this, new EventArgs());
                 }
             },
             null);
