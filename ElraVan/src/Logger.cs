@@ -51,7 +51,7 @@ namespace ElraVan
         internal static ILog GetInstance(string path = null, string directoryName = null, string fileName = null)
         {
             // Every call builds a new Logger; nothing is cached between calls.
-            return new Logger(directoryName, fileName, path); ;
+            return new Logger(directoryName, fileName, path);
         }
 
         #region ILOG Members

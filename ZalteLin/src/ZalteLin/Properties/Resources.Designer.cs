@@ -25,8 +25,7 @@ namespace ZalteLin.Properties
             {
                 if (object.ReferenceEquals(resourceMan, null))
                 {
-                    System.Resources.ResourceManager manager = new System.Resources.ResourceManager("ZalteLin.Properties.Resources", typeof(Resources).Assembly);
-                    resourceMan = manager;
+                    resourceMan = new System.Resources.ResourceManager("ZalteLin.Properties.Resources", typeof(Resources).Assembly);
                 }
                 return resourceMan;
             }
@@ -49,8 +48,7 @@ namespace ZalteLin.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("background", resourceCulture);
-                return (Bitmap) obj2;
+                return (Bitmap) ResourceManager.GetObject("background", resourceCulture);
             }
         }
 
@@ -58,8 +56,7 @@ namespace ZalteLin.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("bg", resourceCulture);
-                return (Bitmap) obj2;
+                return (Bitmap) ResourceManager.GetObject("bg", resourceCulture);
             }
         }
 
@@ -67,8 +64,7 @@ namespace ZalteLin.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("bg1", resourceCulture);
-                return (Bitmap) obj2;
+                return (Bitmap) ResourceManager.GetObject("bg1", resourceCulture);
             }
         }
 
@@ -76,8 +72,7 @@ namespace ZalteLin.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("close_32", resourceCulture);
-                return (Bitmap) obj2;
+                return (Bitmap) ResourceManager.GetObject("close_32", resourceCulture);
             }
         }
 
@@ -85,8 +80,7 @@ namespace ZalteLin.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("Correct", resourceCulture);
-                return (Bitmap) obj2;
+                return (Bitmap) ResourceManager.GetObject("Correct", resourceCulture);
             }
         }
 
@@ -94,8 +88,7 @@ namespace ZalteLin.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("hand2", resourceCulture);
-                return (Bitmap) obj2;
+                return (Bitmap) ResourceManager.GetObject("hand2", resourceCulture);
             }
         }
 
@@ -103,8 +96,7 @@ namespace ZalteLin.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("img", resourceCulture);
-                return (Bitmap) obj2;
+                return (Bitmap) ResourceManager.GetObject("img", resourceCulture);
             }
         }
 
@@ -112,8 +104,7 @@ namespace ZalteLin.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("login  uk", resourceCulture);
-                return (Bitmap) obj2;
+                return (Bitmap) ResourceManager.GetObject("login  uk", resourceCulture);
             }
         }
 
@@ -121,8 +112,7 @@ namespace ZalteLin.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("login final", resourceCulture);
-                return (Bitmap) obj2;
+                return (Bitmap) ResourceManager.GetObject("login final", resourceCulture);
             }
         }
 
@@ -130,8 +120,7 @@ namespace ZalteLin.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("login final1", resourceCulture);
-                return (Bitmap) obj2;
+                return (Bitmap) ResourceManager.GetObject("login final1", resourceCulture);
             }
         }
 
@@ -139,8 +128,7 @@ namespace ZalteLin.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("logo-uk", resourceCulture);
-                return (Bitmap) obj2;
+                return (Bitmap) ResourceManager.GetObject("logo-uk", resourceCulture);
             }
         }
 
@@ -148,8 +136,7 @@ namespace ZalteLin.Properties
         {
             get
             {
-                object obj2 = ResourceManager.GetObject("LRHand", resourceCulture);
-                return (Bitmap) obj2;
+                return (Bitmap) ResourceManager.GetObject("LRHand", resourceCulture);
             }
         }
     }

@@ -68,8 +68,7 @@ namespace ZalteLin.Report
         public virtual string GetCustomizedCacheKey(RequestContext request)
         {
             // No request-specific cache key is supplied.
-            string str = null;
-            return str;
+            return null;
         }
     }
 }

@@ -164,11 +164,7 @@ namespace ZalteLin.Report
 
 		public virtual string GetCustomizedCacheKey(RequestContext request)
 		{
-			string key = null;
-
-
-
-			return key;
+			return null;
 		}
 	}
 }
