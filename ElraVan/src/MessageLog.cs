@@ -15,7 +15,7 @@ namespace ElraVan
         {
             // Uses the folder of the assembly that called this constructor, which may not be the
             // executable's folder; a non-empty path replaces it.
-            this.apppath = Path.GetDirectoryName(System.Reflection.Assembly.GetCallingAssembly().Location).ToString();
+            this.apppath = Path.GetDirectoryName(Assembly.GetCallingAssembly().Location);
             this.FileName = fileName;
             this.DirectoryName = directoryName;
             if (!String.IsNullOrEmpty(path))

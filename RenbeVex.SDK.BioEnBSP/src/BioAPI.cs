@@ -362,7 +362,7 @@ namespace RenbeVex.SDK.BioEnBSP
         /// <param name="DeviceID">장치 아이디</param>
         /// <param name="DeviceInfoEx">디바이스 정보</param>
         /// <returns>Error코드</returns>
-        public uint EnumerateDevice(out uint NumDevice, out short[] DeviceID, out global::NITGEN.SDK.NBioBSP.NBioAPI.Type.DEVICE_INFO_EX[] DeviceInfoEx)
+        public uint EnumerateDevice(out uint NumDevice, out short[] DeviceID, out NBioAPI.Type.DEVICE_INFO_EX[] DeviceInfoEx)
         {
             // This returns the same count and IDs as the shorter overload, plus one DEVICE_INFO_EX
             // per device.
@@ -1182,7 +1182,7 @@ namespace RenbeVex.SDK.BioEnBSP
             public static string GetErrorDescription(uint ret)
             {
                 // 에러코드에 따른 메시지 가져오기
-                return NITGEN.SDK.NBioBSP.NBioAPI.Error.GetErrorDescription(ret);
+                return NBioAPI.Error.GetErrorDescription(ret);
             }
         }
         #endregion
